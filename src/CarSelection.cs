@@ -1,0 +1,228 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class CarSelection : MonoBehaviour {
+	
+	public GameObject[] CarArray;
+	
+	// Use this for initialization
+	void Start () {
+		
+		
+		// Selection is stored 1-based; 0 means nothing saved yet and maps to the first car.
+		Constants.currentplayer=PlayerPrefs.GetInt("Constants.CurrentCar",0);
+		if(Constants.currentplayer==0)
+		{
+			
+			
+			Constants.currentplayer=1;
+		}
+		
+		for(int i=0;i<CarArray.Length;i++)
+		{
+			
+			CarArray[i].SetActive(false);
+			
+			if(Constants.currentplayer==i+1)
+			{
+				
+				CarArray[i].SetActive(true);
+				// "Car"+n equal to 1 marks car n as unlocked; its first child is then hidden.
+				if(PlayerPrefs.GetInt("Car"+Constants.currentplayer,0)==1)
+				{
+					
+					CarArray[Constants.currentplayer-1].transform.GetChild(0).gameObject.SetActive(false);
+				}
+				
+			}	
+			
+			
+			
+			
+			
+		}
+		
+
+		
+		GetComponent<UnityEngine.UI.Button>().onClick.AddListener(()=> { OnClick(gameObject.name); });
+		
+	}
+    /// <summary>
+    /// Never used in the code shown.
+    /// </summary>
+    static  Dictionary<string, int> kl;
+    // Update is called once per frame
+    void Update () {
+		
+	}
+	
+	
+	void OnClick(string name)	{
+		
+		switch (name)
+		{
+		case "LeftButton":
+			
+			CarArray[Constants.currentplayer-1].SetActive(false);
+			Constants.currentplayer--;
+			// Wraps below 1 to the last entry of CarArray.
+			if(Constants.currentplayer<1)
+			{
+				
+				Constants.currentplayer = CarArray.Length;
+				
+			}
+			
+			CarArray[Constants.currentplayer-1].SetActive(true);
+			
+			
+			PlayerPrefs.SetInt("Constants.CurrentCar", Constants.currentplayer);	
+			
+			
+			if(PlayerPrefs.GetInt("Car"+Constants.currentplayer,0)==1)
+			{
+				
+				CarArray[Constants.currentplayer-1].transform.GetChild(0).gameObject.SetActive(false);
+				
+				
+			}
+			
+			
+			
+			break;
+			
+		case "RightButton":
+			
+			CarArray[Constants.currentplayer-1].SetActive(false);
+			Constants.currentplayer++;
+			// Wraps above a fixed 5 instead of CarArray.Length, so the array must hold at least 5
+			// cars and cars past the fifth are never reached with this button.
+			if(Constants.currentplayer>5)
+			{
+				
+				Constants.currentplayer = 1;
+				
+				
+				
+				
+			}
+			
+			CarArray[Constants.currentplayer-1].SetActive(true);
+			
+			
+			PlayerPrefs.SetInt("Constants.CurrentCar", Constants.currentplayer);	
+			
+			
+			if(PlayerPrefs.GetInt("Car"+Constants.currentplayer,0)==1)
+			{
+				
+				
+				CarArray[Constants.currentplayer-1].transform.GetChild(0).gameObject.SetActive(false);
+				
+			}
+			
+			break;
+			
+		case "play":
+			
+			Play ();
+			
+			break;
+			
+		case "back":
+			
+			Back ();
+			
+			break;
+			
+			
+		default:
+			break;
+			
+		}
+		
+	}
+	
+	
+	void left()
+	{
+		
+		if(CarArray.Length <= 0)
+		{
+			for(int i=0;i<CarArray.Length;i++)
+			{
+				
+				CarArray[i].SetActive(true);
+				
+			}	
+			
+		}
+		
+	}
+	
+	void right()
+	{
+		
+		if(CarArray.Length >= 14)
+		{
+			
+			
+			for(int i=0;i>=CarArray.Length;i--)
+			{
+				
+				CarArray[i].SetActive(true);
+				
+				
+			}	
+			
+			
+			
+			
+		}
+		
+	}
+	
+	
+	void Play()
+	{
+		
+		// Locked cars cannot be played; the click does nothing.
+		if(PlayerPrefs.GetInt("Car"+Constants.currentplayer, 0)==0)
+		{
+			
+			return;
+			
+			
+		}
+		
+		
+		Destroy(GameObject.FindGameObjectWithTag("VahicleSelection").gameObject);
+		
+		
+		
+		Resources.UnloadUnusedAssets();
+		Debug.LogError("play");
+		// Scene index picked up by the Loading prefab.
+		Constants.scenetoload=1;
+		
+		
+		
+		Instantiate(Resources.Load("Menu/Loading"));
+		
+	}
+	
+	
+	
+	void Back()
+	{
+		
+		Destroy(GameObject.FindGameObjectWithTag("VahicleSelection").gameObject);
+		
+		
+		
+		
+	}
+	
+	
+	
+}

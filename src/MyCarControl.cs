@@ -1,0 +1,101 @@
+using UnityEngine;
+/// <summary>
+/// Reacts to triggers and collisions on the player's car and opens the level clear or fail menus.
+/// </summary>
+public class MyCarControl : MonoBehaviour
+{
+
+	GameObject[] parkingLots;
+	GameObject hudMenu;
+	GameObject heli;
+	private GameObject player;
+	private GameObject cam;
+	/// <summary>
+	/// Door is never assigned in this class, so a collision with "PoliceCar" depends on it being
+	/// set elsewhere.
+	/// </summary>
+	private static GameObject Door;
+	
+	void Start ()
+	{
+		player=GameObject.Find("PlayerBlazerWear").gameObject;
+		hudMenu=GameObject.FindGameObjectWithTag("HudMenu");
+	}
+	
+	void Update ()
+	{
+		
+	}
+	
+	void OnTriggerEnter(Collider collider)
+	{
+		if(collider.gameObject.tag=="HeliTrigger")
+		{
+			GameObject.FindGameObjectWithTag("GameManager").gameObject.SendMessage("ActivateHelicopter");
+		}
+		if(collider.gameObject.tag=="Sea" && !Constants.isParkingComplete && !Constants.isGameOver)
+		{
+		}
+	}
+
+	void OnTriggerExit(Collider collider)
+	{
+		
+	}
+
+	void OnCollisionEnter(Collision collision)
+	{
+		if(collision.gameObject.name == "PoliceCar")
+		{
+			Door.SetActive(true);
+		}
+	}
+
+	void OnTriggerStay(Collider collision)
+	{
+		// A z velocity of zero or less on the bus front counts as stopped; every frame in the
+		// trigger schedules another GameComplete two seconds later.
+		if(collision.gameObject.tag=="BusFront")
+		{
+			float d=collision.attachedRigidbody.velocity.z;
+
+			if(d<=0)
+			{
+				Invoke("GameComplete",2);
+			}
+		}
+	}
+
+	void OnCollisionStay(Collision collision)
+	{
+		
+	}
+	
+	void OnCollisionExit(Collision collision)
+	{
+		
+	}
+
+	public void GameComplete()
+	{
+		Constants.isWeaponPicked=false;
+		// Making the body kinematic freezes the car so physics cannot move it behind the result
+		// menu.
+		this.GetComponent<Rigidbody>().isKinematic=true;
+		Instantiate(Resources.Load("Menu/LevelClearMenu"));
+		Constants.isParkingComplete=true;
+	}
+
+	public void GameOver()
+	{
+		this.GetComponent<Rigidbody>().isKinematic=true;
+		Constants.isGameOver=true;
+		// The fail menu appears two seconds after game over.
+		Invoke("LoadFailMenu",2f);
+	}
+
+	private void LoadFailMenu()
+	{
+		Instantiate(Resources.Load("Menu/LevelFailedMenu"));
+	}
+}
