@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives an enemy car; a wrecked enemy switches it off.
+/// </summary>
+public class AIScript : MonoBehaviour
+{
+}
