@@ -42,7 +42,7 @@ public class BombBlastMission : MonoBehaviour {
 			
 			// Slow motion at 0.4 speed; Description.SelfDestroy puts it back to 1.
 			Time.timeScale = 0.4f;
-			player.gameObject.SendMessage("MissionComplete");
+			player.gameObject.SendMessage("GameComplete");
 			
 		}
 		

@@ -13,10 +13,10 @@ public class CarPosition : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Empty, so Start has no effect.
+	/// Places the player and the car at the level's spawn point.
 	/// </summary>
 	private void SetTractorPosition()
 	{
-		
+		GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>().SetTractorPosition();
 	}
 }

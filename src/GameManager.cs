@@ -2,11 +2,8 @@ using UnityEngine;
 
 public class GameManager : MonoBehaviour {
 	
-	/// <summary>
-	/// carCam, doorPosition and carSkid are never assigned in the code shown, so ActivateCar and
-	/// ActivatePlayer rely on them being set.
-	/// </summary>
-	GameObject hudMenu, carCam, playerCam, doorPosition, carControll, playerControll, carSkid;
+	GameObject hudMenu, playerCam, carControll, playerControll;
+	public GameObject carCam, doorPosition, carSkid;
 	public GameObject car;
 	public GameObject heli, player;
 	Vector3 carTransform, playerTransform;
@@ -99,10 +96,10 @@ public class GameManager : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Hard-coded spawn points for levels 1 to 15; other levels leave objects where they are. It is
-	/// never called in the code shown.
+	/// Hard-coded spawn points for levels 1 to 15; other levels leave objects where they are. Called
+	/// by CarPosition at start.
 	/// </summary>
-	private void SetTractorPosition()
+	public void SetTractorPosition()
 	{
 		
 		switch (PlayerPrefs.GetInt("CurrentLevel",0))
@@ -245,9 +242,7 @@ public class GameManager : MonoBehaviour {
 		
 		// Places the player 1 unit across and 2 units forward in world axes from the helicopter.
 		player.transform.position = new Vector3(x+1,y,z+2);
-		// rotation.y is a quaternion part between -1 and 1, not degrees, so the heading is close
-		// to 0.
-		player.transform.eulerAngles = new Vector3(0,heli.transform.rotation.y,0);
+		player.transform.eulerAngles = new Vector3(0,heli.transform.eulerAngles.y,0);
 		
 		
 		
@@ -273,7 +268,7 @@ public class GameManager : MonoBehaviour {
 		
 		
 		player.transform.position = doorPosition.transform.position;
-		player.transform.eulerAngles = new Vector3(0,car.transform.rotation.y,0);
+		player.transform.eulerAngles = new Vector3(0,car.transform.eulerAngles.y,0);
 		player.SetActive(true);
 		playerControll.SetActive(true);
 		playerCam.SetActive(true);
@@ -319,16 +314,15 @@ public class GameManager : MonoBehaviour {
 	{
 		Constants.totalEnemies--;
 		
-		// player is swapped for the on-foot object only after the last enemy; the Invoke below
-		// runs on every call either way.
+		// Only after the last enemy is player swapped for the on-foot object and the level cleared.
 		if(Constants.totalEnemies < 1)
 		{
 			
 			player =GameObject.Find("PlayerBlazerWear");
 			
+			// Needs a MyCarControl on player; runs two seconds later on that component.
+			player.GetComponent<MyCarControl>().Invoke("GameComplete", 2f);
 		}
-		// Needs a MyCarControl on player; runs two seconds later on that component.
-		player.GetComponent<MyCarControl>().Invoke("GameComplete", 2f);
 		
 		
 	}

@@ -10,11 +10,7 @@ public class MyCarControl : MonoBehaviour
 	GameObject heli;
 	private GameObject player;
 	private GameObject cam;
-	/// <summary>
-	/// Door is never assigned in this class, so a collision with "PoliceCar" depends on it being
-	/// set elsewhere.
-	/// </summary>
-	private static GameObject Door;
+	public GameObject Door;
 	
 	void Start ()
 	{

@@ -14,6 +14,7 @@ public abstract class SceneTest : System.IDisposable
 	{
 		Host.Reset();
 		typeof(Constants).TypeInitializer.Invoke(null, null);
+		MapController.mapObjects.Clear();
 	}
 
 	public void Dispose()

@@ -59,9 +59,9 @@ namespace UnityEngine
 		}
 		public void SetActive(bool value) { active = value; }
 
-		public static GameObject Find(string name) { return Host.Scene().FirstOrDefault(o => o.name == name); }
+		public static GameObject Find(string name) { return Host.ActiveObjects().FirstOrDefault(o => o.name == name); }
 		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Scene().Where(o => o.tag == tag).ToArray(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.ActiveObjects().Where(o => o.tag == tag).ToArray(); }
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		internal Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
