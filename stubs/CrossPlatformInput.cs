@@ -6,7 +6,6 @@ namespace UnityStandardAssets.CrossPlatformInput
 {
 	public class ButtonHandler : MonoBehaviour
 	{
-		public string Name;
 		public bool pressed { get; private set; }
 
 		public void SetDownState() { pressed = true; }

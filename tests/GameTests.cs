@@ -169,7 +169,7 @@ public class EnemyTests : GameSceneTest
 		Assert.Equal(0.5f, enemy.GetComponentInChildren<Slider>().value);
 		Ram(enemy, 20);
 		Assert.False(enemy.GetComponent<AIScript>().enabled);
-		Assert.Equal(0, enemy.transform.GetChild(0).childCount);
+		Assert.Null(GameObject.Find("Wheel").transform.parent);
 		Assert.Equal(-2, GameObject.Find("Wheel").GetComponent<Rigidbody>().velocity.x);
 		Assert.False(InScene("WheelColliders"));
 		Assert.Empty(MapController.mapObjects);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): vectors, rotations, rectangles and Mathf, as far as the
+// Stand-in for the Unity engine (UnityEngine): vectors, rectangles and Mathf, as far as the
 // game's scripts use them. Not Unity's code: a plain replacement written from the scripts.
 using System;
 
@@ -36,7 +36,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : new Vector3(0, 0, 0); } }
@@ -48,27 +47,6 @@ namespace UnityEngine
 
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
-	}
-
-	public struct Quaternion
-	{
-		public float x, y, z, w;
-
-		// Turns about z, then x, then y, by the given degrees.
-		public static Quaternion Euler(Vector3 degrees)
-		{
-			double r = Math.PI / 360;
-			double cx = Math.Cos(degrees.x * r), sx = Math.Sin(degrees.x * r);
-			double cy = Math.Cos(degrees.y * r), sy = Math.Sin(degrees.y * r);
-			double cz = Math.Cos(degrees.z * r), sz = Math.Sin(degrees.z * r);
-			return new Quaternion
-			{
-				x = (float)(cy * sx * cz + sy * cx * sz),
-				y = (float)(sy * cx * cz - cy * sx * sz),
-				z = (float)(cy * cx * sz - sy * sx * cz),
-				w = (float)(cy * cx * cz + sy * sx * sz)
-			};
-		}
 	}
 
 	public struct Rect

@@ -113,7 +113,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
@@ -158,13 +157,11 @@ namespace UnityEngine
 			get { return Wrap(parentTransform == null ? localAngles : parentTransform.eulerAngles + localAngles); }
 			set { localAngles = parentTransform == null ? value : value - parentTransform.eulerAngles; }
 		}
-		public Quaternion rotation { get { return Quaternion.Euler(eulerAngles); } }
 		public void Rotate(Vector3 angles) { localAngles += angles; }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		// By default the object keeps its place in the world, else its place relative to the parent.
