@@ -314,14 +314,12 @@ public class GameManager : MonoBehaviour {
 	{
 		Constants.totalEnemies--;
 		
-		// Only after the last enemy is player swapped for the on-foot object and the level cleared.
+		// Only after the last enemy is the level cleared.
 		if(Constants.totalEnemies < 1)
 		{
 			
-			player =GameObject.Find("PlayerBlazerWear");
-			
-			// Needs a MyCarControl on player; runs two seconds later on that component.
-			player.GetComponent<MyCarControl>().Invoke("GameComplete", 2f);
+			// Only the car wrecks enemies; runs two seconds later on the car's MyCarControl.
+			car.GetComponent<MyCarControl>().Invoke("GameComplete", 2f);
 		}
 		
 		

@@ -154,6 +154,18 @@ public class EnemyTests : GameSceneTest
 		return enemy;
 	}
 
+	// As a player does before ramming: the policeman walks into the police car and clicks its door.
+	void EnterTheCar()
+	{
+		GameObject door = Button<HudMenuListener>("EnterCarDoor", hud.transform);
+		door.SetActive(false);
+		man.GetComponent<MyCarControl>().Door = door;
+		man.SendMessage("OnCollisionEnter", new Collision(car));
+		Host.Frame();
+		Click("EnterCarDoor");
+		Assert.False(policeMan.activeSelf);
+	}
+
 	void Ram(GameObject enemy, float speed)
 	{
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, speed);
@@ -165,6 +177,7 @@ public class EnemyTests : GameSceneTest
 	{
 		GameObject enemy = Enemy("Robber");
 		GameScene();
+		EnterTheCar();
 		Ram(enemy, 20);
 		Assert.Equal(0.5f, enemy.GetComponentInChildren<Slider>().value);
 		Ram(enemy, 20);
@@ -174,8 +187,11 @@ public class EnemyTests : GameSceneTest
 		Assert.False(InScene("WheelColliders"));
 		Assert.Empty(MapController.mapObjects);
 		Assert.Equal(0, Constants.totalEnemies);
-		Host.Run(2.1f);
+		Host.Run(1.9f);
+		Assert.False(InScene("LevelClearMenu(Clone)"));
+		Host.Run(0.2f);
 		Assert.True(InScene("LevelClearMenu(Clone)"));
+		Assert.True(car.GetComponent<Rigidbody>().isKinematic);
 	}
 
 	[Fact]
@@ -184,6 +200,7 @@ public class EnemyTests : GameSceneTest
 		GameObject robber = Enemy("Robber");
 		GameObject racer = Enemy("Racer");
 		GameScene();
+		EnterTheCar();
 		racer.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 30);
 		Ram(racer, 20);
 		Assert.Equal(1, racer.GetComponentInChildren<Slider>().value);
