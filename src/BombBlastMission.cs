@@ -56,12 +56,10 @@ public class BombBlastMission : MonoBehaviour {
 		{
 			
 			
-			GameObject reflectionExplosion = (GameObject) Resources.Load("Prefabs/ExplosionMobile") as GameObject;
-			// Moves the loaded prefab asset itself before Instantiate copies it, so the asset's
-			// stored position changes too.
+			GameObject reflectionExplosion = (GameObject) Instantiate(Resources.Load("Prefabs/ExplosionMobile")) as GameObject;
+			// Moves the copy, not the loaded prefab asset.
 			reflectionExplosion.transform.position = hitObject.transform.position ;
 			
-			Instantiate(reflectionExplosion);
 			
 			gameObject.GetComponent<Rigidbody>().AddExplosionForce(500000f, reflectionExplosion.transform.position, 20);
 			

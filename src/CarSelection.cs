@@ -95,9 +95,8 @@ public class CarSelection : MonoBehaviour {
 			
 			CarArray[Constants.currentplayer-1].SetActive(false);
 			Constants.currentplayer++;
-			// Wraps above a fixed 5 instead of CarArray.Length, so the array must hold at least 5
-			// cars and cars past the fifth are never reached with this button.
-			if(Constants.currentplayer>5)
+			// Wraps above the last entry of CarArray to the first.
+			if(Constants.currentplayer>CarArray.Length)
 			{
 				
 				Constants.currentplayer = 1;

@@ -49,13 +49,13 @@ public class MyCarControl : MonoBehaviour
 
 	void OnTriggerStay(Collider collision)
 	{
-		// A z velocity of zero or less on the bus front counts as stopped; every frame in the
-		// trigger schedules another GameComplete two seconds later.
+		// A z velocity of zero or less on the bus front counts as stopped; GameComplete runs two
+		// seconds later, once, however many frames the car stays in the trigger.
 		if(collision.gameObject.tag=="BusFront")
 		{
 			float d=collision.attachedRigidbody.velocity.z;
 
-			if(d<=0)
+			if(d<=0 && !IsInvoking("GameComplete") && !Constants.isParkingComplete)
 			{
 				Invoke("GameComplete",2);
 			}

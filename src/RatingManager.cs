@@ -14,14 +14,14 @@ public class RatingManager : MonoBehaviour {
 		// CurrentLevel is stored starting at 1; a stored 0 gives index -1 and throws.
 		int level=PlayerPrefs.GetInt("CurrentLevel",0)-1;
 
-		// The clear menu awards 3 stars and any other menu resets the level to 0, and the result
-		// is saved straight away.
+		// The clear menu awards 3 stars and any other menu 0, but a level keeps the most it has
+		// earned; the result is saved straight away.
 		if(gameObject.name.Contains("LevelClearMenu"))
 		{
 			Constants.starsPerLevel[level]=3;
 		}
 		else{
-			Constants.starsPerLevel[level]=0;
+			Constants.starsPerLevel[level]=Mathf.Max(Constants.starsPerLevel[level],0);
 		}
 		MyPlayerPrefs.SaveIntArray("starsPerLevel",Constants.starsPerLevel);
 	}

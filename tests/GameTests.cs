@@ -296,18 +296,25 @@ public class RoundTests : GameSceneTest
 		GameScene(4);
 		GameObject stoppedBus = Make("Bus");
 		stoppedBus.AddComponent<Rigidbody>();
-		car.SendMessage("OnTriggerStay", Make("Front", stoppedBus.transform, "BusFront").AddComponent<BoxCollider>());
-		Host.Run(2.1f);
+		BoxCollider front = Make("Front", stoppedBus.transform, "BusFront").AddComponent<BoxCollider>();
+		// The car stays stopped at the bus front, which the physics engine reports every frame.
+		for (float t = 0; t < 4.2f; t += 0.02f)
+		{
+			car.SendMessage("OnTriggerStay", front);
+			Host.Frame();
+		}
 		Assert.True(car.GetComponent<Rigidbody>().isKinematic);
 		Assert.True(Constants.isParkingComplete);
+		Assert.Single(Roots(), "LevelClearMenu(Clone)");
 		Assert.Equal(3, MyPlayerPrefs.GetIntArray("starsPerLevel", null)[3]);
 
+		// Failing the cleared level later keeps its stars.
 		car.GetComponent<MyCarControl>().GameOver();
 		Host.Run(1.9f);
 		Assert.False(InScene("LevelFailedMenu(Clone)"));
 		Host.Run(0.2f);
 		Assert.True(InScene("LevelFailedMenu(Clone)"));
-		Assert.Equal(0, MyPlayerPrefs.GetIntArray("starsPerLevel", null)[3]);
+		Assert.Equal(3, MyPlayerPrefs.GetIntArray("starsPerLevel", null)[3]);
 	}
 }
 

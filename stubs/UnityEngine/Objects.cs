@@ -133,6 +133,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public void Invoke(string methodName, float time) { Host.timers.Add(new Host.Timer { owner = this, method = methodName, due = Host.time + time }); }
+		public bool IsInvoking(string methodName) { return Host.timers.Any(t => t.owner == this && t.method == methodName); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Host.Call(this, Host.FindMethod(GetType(), methodName), null)); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
 		internal override void OnCopied() { awoken = started = false; }
