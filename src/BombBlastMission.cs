@@ -56,7 +56,7 @@ public class BombBlastMission : MonoBehaviour {
 		{
 			
 			
-			GameObject reflectionExplosion = (GameObject) Instantiate(Resources.Load("Prefabs/ExplosionMobile")) as GameObject;
+			GameObject reflectionExplosion = Instantiate(Resources.Load("Prefabs/ExplosionMobile")) as GameObject;
 			// Moves the copy, not the loaded prefab asset.
 			reflectionExplosion.transform.position = hitObject.transform.position ;
 			

@@ -261,11 +261,6 @@ public class GameManager : MonoBehaviour {
 	public void ActivatePlayer()
 	{
 		
-		// These locals are never read.
-		float x = car.transform.position.x;
-		float y = car.transform.position.y;
-		float z = car.transform.position.z;
-		
 		
 		player.transform.position = doorPosition.transform.position;
 		player.transform.eulerAngles = new Vector3(0,car.transform.eulerAngles.y,0);

@@ -29,7 +29,7 @@ public class LevelSelectionListener : MonoBehaviour
 
         // Only the button whose name equals the saved level moves the highlighter and scrolls, so
         // the panel shifts once rather than once per button.
-        if (gameObject.name == string.Empty + Constants.selectedLevel)
+        if (gameObject.name == Constants.selectedLevel.ToString())
         {
             highlighter.position = gameObject.transform.position;
             // Levels up to 3 leave the panel in place; beyond that it moves left 300 units per

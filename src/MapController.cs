@@ -112,10 +112,6 @@ public class MapController : MonoBehaviour {
 		}
 		foreach (MapObject mo in mapObjects) 
 		{
-			Vector2 objPos;
-			objPos.x = mo.owner.transform.position.x;
-			objPos.y = mo.owner.transform.position.y;
-
 			// Viewport coordinates run 0..1 across the minimap camera; they are scaled to the map
 			// rectangle and clamped to its corners below.
 			Vector2 objDir = mapCamera.WorldToViewportPoint( mo.owner.transform.position );

@@ -189,7 +189,7 @@ public class Steering : MonoBehaviour
 		// If the player is touching the wheel currently
 		if (wheelBeingHeld)
 		{
-			Vector2 mousePosition = (Vector2)Input.mousePosition;
+			Vector2 mousePosition = Input.mousePosition;
 			
 			// If the player is touching the wheel currently then rotate it according to the position
 			// of the touch
