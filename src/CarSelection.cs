@@ -10,12 +10,12 @@ public class CarSelection : MonoBehaviour {
 		
 		
 		// Selection is stored 1-based; 0 means nothing saved yet and maps to the first car.
-		Constants.currentplayer=PlayerPrefs.GetInt("Constants.CurrentCar",0);
-		if(Constants.currentplayer==0)
+		Constants.currentCar=PlayerPrefs.GetInt("Constants.CurrentCar",0);
+		if(Constants.currentCar==0)
 		{
 			
 			
-			Constants.currentplayer=1;
+			Constants.currentCar=1;
 		}
 		
 		for(int i=0;i<CarArray.Length;i++)
@@ -23,15 +23,15 @@ public class CarSelection : MonoBehaviour {
 			
 			CarArray[i].SetActive(false);
 			
-			if(Constants.currentplayer==i+1)
+			if(Constants.currentCar==i+1)
 			{
 				
 				CarArray[i].SetActive(true);
 				// "Car"+n equal to 1 marks car n as unlocked; its first child is then hidden.
-				if(PlayerPrefs.GetInt("Car"+Constants.currentplayer,0)==1)
+				if(PlayerPrefs.GetInt("Car"+Constants.currentCar,0)==1)
 				{
 					
-					CarArray[Constants.currentplayer-1].transform.GetChild(0).gameObject.SetActive(false);
+					CarArray[Constants.currentCar-1].transform.GetChild(0).gameObject.SetActive(false);
 				}
 				
 			}	
@@ -63,26 +63,26 @@ public class CarSelection : MonoBehaviour {
 		{
 		case "LeftButton":
 			
-			CarArray[Constants.currentplayer-1].SetActive(false);
-			Constants.currentplayer--;
+			CarArray[Constants.currentCar-1].SetActive(false);
+			Constants.currentCar--;
 			// Wraps below 1 to the last entry of CarArray.
-			if(Constants.currentplayer<1)
+			if(Constants.currentCar<1)
 			{
 				
-				Constants.currentplayer = CarArray.Length;
+				Constants.currentCar = CarArray.Length;
 				
 			}
 			
-			CarArray[Constants.currentplayer-1].SetActive(true);
+			CarArray[Constants.currentCar-1].SetActive(true);
 			
 			
-			PlayerPrefs.SetInt("Constants.CurrentCar", Constants.currentplayer);	
+			PlayerPrefs.SetInt("Constants.CurrentCar", Constants.currentCar);	
 			
 			
-			if(PlayerPrefs.GetInt("Car"+Constants.currentplayer,0)==1)
+			if(PlayerPrefs.GetInt("Car"+Constants.currentCar,0)==1)
 			{
 				
-				CarArray[Constants.currentplayer-1].transform.GetChild(0).gameObject.SetActive(false);
+				CarArray[Constants.currentCar-1].transform.GetChild(0).gameObject.SetActive(false);
 				
 				
 			}
@@ -93,30 +93,30 @@ public class CarSelection : MonoBehaviour {
 			
 		case "RightButton":
 			
-			CarArray[Constants.currentplayer-1].SetActive(false);
-			Constants.currentplayer++;
+			CarArray[Constants.currentCar-1].SetActive(false);
+			Constants.currentCar++;
 			// Wraps above the last entry of CarArray to the first.
-			if(Constants.currentplayer>CarArray.Length)
+			if(Constants.currentCar>CarArray.Length)
 			{
 				
-				Constants.currentplayer = 1;
+				Constants.currentCar = 1;
 				
 				
 				
 				
 			}
 			
-			CarArray[Constants.currentplayer-1].SetActive(true);
+			CarArray[Constants.currentCar-1].SetActive(true);
 			
 			
-			PlayerPrefs.SetInt("Constants.CurrentCar", Constants.currentplayer);	
+			PlayerPrefs.SetInt("Constants.CurrentCar", Constants.currentCar);	
 			
 			
-			if(PlayerPrefs.GetInt("Car"+Constants.currentplayer,0)==1)
+			if(PlayerPrefs.GetInt("Car"+Constants.currentCar,0)==1)
 			{
 				
 				
-				CarArray[Constants.currentplayer-1].transform.GetChild(0).gameObject.SetActive(false);
+				CarArray[Constants.currentCar-1].transform.GetChild(0).gameObject.SetActive(false);
 				
 			}
 			
@@ -186,7 +186,7 @@ public class CarSelection : MonoBehaviour {
 	{
 		
 		// Locked cars cannot be played; the click does nothing.
-		if(PlayerPrefs.GetInt("Car"+Constants.currentplayer, 0)==0)
+		if(PlayerPrefs.GetInt("Car"+Constants.currentCar, 0)==0)
 		{
 			
 			return;

@@ -10,7 +10,7 @@ public static class Constants
 	// The round starts with the policeman on foot.
 	public static bool isPlayermode = true;
 	public static float steeringInput, reverseInput, GameStartTime;
-	public static int totalEnemies, selectedLevel, scenetoload, currentplayer;
+	public static int totalEnemies, selectedLevel, scenetoload, currentCar;
 	public static int[] healthStatus;
 	public static int[] starsPerLevel = new int[20];
 	public static string[] DescriptionPerLevel =

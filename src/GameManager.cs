@@ -81,7 +81,7 @@ public class GameManager : MonoBehaviour {
 		
 		
 		// Builds names such as "Cars/Car03"; a two-digit number turns into "Car010".
-		Instantiate(Resources.Load("Cars/Car0"+Constants.currentplayer));
+		Instantiate(Resources.Load("Cars/Car0"+Constants.currentCar));
 		
 	}
 	
