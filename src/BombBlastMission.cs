@@ -19,7 +19,7 @@ public class BombBlastMission : MonoBehaviour {
 
 
 	
-		if(!Constants.isGameOver&&!Constants.isParkingComplete&&!Constants.isGamePause)	{
+		if(!Constants.isGameOver&&!Constants.isLevelComplete&&!Constants.isGamePause)	{
 					
 		CheckforLevelComplete();
 			

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public static class Constants
 {
-	public static bool isParkingComplete, isGameOver, isGamePause, isCameraAnimation, isWeaponPicked;
+	public static bool isLevelComplete, isGameOver, isGamePause, isCameraAnimation, isWeaponPicked;
 	// The round starts with the policeman on foot.
 	public static bool isPlayermode = true;
 	public static float steeringInput, reverseInput, GameStartTime;

@@ -14,7 +14,7 @@ public class Description : MonoBehaviour {
 	
 	public void OnClick()	{
 		
-		Constants.isParkingComplete = false;
+		Constants.isLevelComplete = false;
 		GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManager> ().ShowEveryThing ();
 		// The level timer starts when the popup is dismissed, not when the scene loads.
 		Constants.GameStartTime = Time.timeSinceLevelLoad;

@@ -23,7 +23,7 @@ public class EnemyHealthManager : MonoBehaviour {
 	private void OnCollisionEnter(Collision collision)
 	{
 		
-		if(collision.gameObject.tag == "PlayerCar" && !DestroyedStatus && !Constants.isGameOver && !Constants.isParkingComplete)
+		if(collision.gameObject.tag == "PlayerCar" && !DestroyedStatus && !Constants.isGameOver && !Constants.isLevelComplete)
 		{
 			// Damage counts only when the player's car is moving faster than this enemy.
 			if(GetComponent<Rigidbody>().velocity.magnitude < collision.gameObject.GetComponent<Rigidbody>().velocity.magnitude)

@@ -32,7 +32,7 @@ public class GameManager : MonoBehaviour {
 	void Start()
 	{
 		
-		Constants.isParkingComplete = false;
+		Constants.isLevelComplete = false;
 		Constants.isGameOver = false;
 		Constants.isGamePause = false;
 		Constants.isCameraAnimation = true;

@@ -26,7 +26,7 @@ public class HudMenuListener : MonoBehaviour
 			case "PauseButton":
                 // Skipped while already paused or once the round has ended, so only one pause menu
                 // is opened.
-                if (!Constants.isGamePause && !Constants.isGameOver && !Constants.isParkingComplete)
+                if (!Constants.isGamePause && !Constants.isGameOver && !Constants.isLevelComplete)
                 {
                     Debug.Log("pause");
                     PauseGame();

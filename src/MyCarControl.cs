@@ -29,7 +29,7 @@ public class MyCarControl : MonoBehaviour
 		{
 			GameObject.FindGameObjectWithTag("GameManager").gameObject.SendMessage("ActivateHelicopter");
 		}
-		if(collider.gameObject.tag=="Sea" && !Constants.isParkingComplete && !Constants.isGameOver)
+		if(collider.gameObject.tag=="Sea" && !Constants.isLevelComplete && !Constants.isGameOver)
 		{
 		}
 	}
@@ -55,7 +55,7 @@ public class MyCarControl : MonoBehaviour
 		{
 			float d=collision.attachedRigidbody.velocity.z;
 
-			if(d<=0 && !IsInvoking("GameComplete") && !Constants.isParkingComplete)
+			if(d<=0 && !IsInvoking("GameComplete") && !Constants.isLevelComplete)
 			{
 				Invoke("GameComplete",2);
 			}
@@ -79,7 +79,7 @@ public class MyCarControl : MonoBehaviour
 		// menu.
 		this.GetComponent<Rigidbody>().isKinematic=true;
 		Instantiate(Resources.Load("Menu/LevelClearMenu"));
-		Constants.isParkingComplete=true;
+		Constants.isLevelComplete=true;
 	}
 
 	public void GameOver()

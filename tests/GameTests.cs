@@ -102,7 +102,7 @@ public class HudTests : GameSceneTest
 	public void PauseIsRefusedOnceTheRoundIsOver()
 	{
 		Hud();
-		Constants.isParkingComplete = true;
+		Constants.isLevelComplete = true;
 		Click("PauseButton");
 		Host.Frame();
 		Assert.Equal(1, Time.timeScale);
@@ -280,7 +280,7 @@ public class RoundTests : GameSceneTest
 		bus.transform.position = new Vector3(5, 0, 0);
 		Host.Frame();
 		Assert.Equal(0.4f, Time.timeScale);
-		Assert.True(Constants.isParkingComplete);
+		Assert.True(Constants.isLevelComplete);
 		Assert.True(InScene("LevelClearMenu(Clone)"));
 	}
 
@@ -304,7 +304,7 @@ public class RoundTests : GameSceneTest
 			Host.Frame();
 		}
 		Assert.True(car.GetComponent<Rigidbody>().isKinematic);
-		Assert.True(Constants.isParkingComplete);
+		Assert.True(Constants.isLevelComplete);
 		Assert.Single(Roots(), "LevelClearMenu(Clone)");
 		Assert.Equal(3, MyPlayerPrefs.GetIntArray("starsPerLevel", null)[3]);
 
