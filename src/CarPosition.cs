@@ -3,7 +3,7 @@ using UnityEngine;
 public class CarPosition : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		SetTractorPosition();
+		SetSpawnPositions();
 	}
 	
 	// Update is called once per frame
@@ -15,8 +15,8 @@ public class CarPosition : MonoBehaviour {
 	/// <summary>
 	/// Places the player and the car at the level's spawn point.
 	/// </summary>
-	private void SetTractorPosition()
+	private void SetSpawnPositions()
 	{
-		GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>().SetTractorPosition();
+		GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>().SetSpawnPositions();
 	}
 }

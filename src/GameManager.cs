@@ -99,7 +99,7 @@ public class GameManager : MonoBehaviour {
 	/// Hard-coded spawn points for levels 1 to 15; other levels leave objects where they are. Called
 	/// by CarPosition at start.
 	/// </summary>
-	public void SetTractorPosition()
+	public void SetSpawnPositions()
 	{
 		
 		switch (PlayerPrefs.GetInt("CurrentLevel",0))
