@@ -56,12 +56,12 @@ public class BombBlastMission : MonoBehaviour {
 		{
 			
 			
-			GameObject reflectionExplosion = Instantiate(Resources.Load("Prefabs/ExplosionMobile")) as GameObject;
+			GameObject explosion = Instantiate(Resources.Load("Prefabs/ExplosionMobile")) as GameObject;
 			// Moves the copy, not the loaded prefab asset.
-			reflectionExplosion.transform.position = hitObject.transform.position ;
+			explosion.transform.position = hitObject.transform.position ;
 			
 			
-			gameObject.GetComponent<Rigidbody>().AddExplosionForce(500000f, reflectionExplosion.transform.position, 20);
+			gameObject.GetComponent<Rigidbody>().AddExplosionForce(500000f, explosion.transform.position, 20);
 			
 			Destroy(hitObject.gameObject);
 			

@@ -48,7 +48,7 @@ public class CarSelection : MonoBehaviour {
 		
 	}
     /// <summary>
-    /// Never used in the code shown.
+    /// Not used.
     /// </summary>
     static  Dictionary<string, int> kl;
     // Update is called once per frame

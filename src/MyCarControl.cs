@@ -47,15 +47,15 @@ public class MyCarControl : MonoBehaviour
 		}
 	}
 
-	void OnTriggerStay(Collider collision)
+	void OnTriggerStay(Collider collider)
 	{
 		// A z velocity of zero or less on the bus front counts as stopped; GameComplete runs two
 		// seconds later, once, however many frames the car stays in the trigger.
-		if(collision.gameObject.tag=="BusFront")
+		if(collider.gameObject.tag=="BusFront")
 		{
-			float d=collision.attachedRigidbody.velocity.z;
+			float velocityZ=collider.attachedRigidbody.velocity.z;
 
-			if(d<=0 && !IsInvoking("GameComplete") && !Constants.isLevelComplete)
+			if(velocityZ<=0 && !IsInvoking("GameComplete") && !Constants.isLevelComplete)
 			{
 				Invoke("GameComplete",2);
 			}
